@@ -1,0 +1,38 @@
+using UnityEngine;
+
+[System.Serializable] public class Damage : MonoBehaviour
+{
+	//PROPIABLES PUBLICAS
+	public int af=20;				//Fuerza de daño
+	public GameObject Effect;
+	//------
+	
+	//PROPIABLES PRIVADAS
+	private Bullet ScriptBullet;
+	//------
+	
+	//FUNCIONES
+	public virtual void Awake()
+	{
+		ScriptBullet = (Bullet)GetComponent(typeof(Bullet));
+	}
+
+	/// <summary>
+	/// Damage is applied only when the hit object has a DamageManager.
+	/// </summary>
+	public virtual void NormalDamage (Collision collision)
+	{
+		if ((DamageManager)collision.gameObject.GetComponent(typeof(DamageManager)))
+		((DamageManager)collision.gameObject.GetComponent(typeof(DamageManager))).ApplyDamage(af);
+	}
+	
+	public virtual void OnCollisionEnter (Collision collision)
+	{
+		NormalDamage(collision);
+		
+		if(Effect)
+		Instantiate(Effect,transform.position,transform.rotation);
+		// Every collision returns the bullet to the pool, whether or not damage was dealt.
+		ScriptBullet.RespawnBullet();	
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[System.Serializable] public class ManejadorRayoDronePredator : MonoBehaviour
+{
+    public virtual void Start()
+    {
+     	
+    }
+
+    public virtual void Update()
+    {
+    	// The ray shrinks by 10 units per second on each axis.
+    	transform.localScale = new Vector3(transform.localScale.x - (10 * Time.deltaTime), transform.localScale.y, transform.localScale.z);
+		transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y - (10 * Time.deltaTime), transform.localScale.z);
+		// Nothing stops it at zero, so the scale keeps going negative until something else removes
+		// the object.
+		transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y, transform.localScale.z - (10 * Time.deltaTime));
+    }
+}
