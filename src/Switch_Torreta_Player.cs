@@ -26,7 +26,7 @@ using UnityEngine;
 	private AudioListener AudioListenerMainCamera;
 	private string Control;
 	private InformacionGUICarrera ScriptInformacionGUICarrera;
-	private u ScriptCronometro;
+	private ControlCronometro ScriptCronometro;
 	//-------
 	
 	//FUNCIONES
@@ -37,7 +37,7 @@ using UnityEngine;
 		ImagenBotonACTIVARTORRETA = (GUITexture)BotonACTIVARTORRETA.GetComponent(typeof(GUITexture));
 		Player = GameObject.FindGameObjectWithTag("Player");
 		ScriptInformacionGUICarrera = (InformacionGUICarrera)GetComponent(typeof(InformacionGUICarrera));
-		ScriptCronometro = (u)GetComponent(typeof(u));
+		ScriptCronometro = (ControlCronometro)GetComponent(typeof(ControlCronometro));
 		AudioListenerTorreta = (AudioListener)GameObject.Find("Camara").GetComponent(typeof(AudioListener));
 		AudioListenerMainCamera = (AudioListener)Camera.main.GetComponent(typeof(AudioListener));
 		// The turret starts off, so the game begins in vehicle mode.

@@ -151,7 +151,7 @@ public class WeaponLauncher : MonoBehaviour
 	{
 		// Fixed pool of eight; each bullet needs Bullet and Damage components, which later code
 		// casts to without checks.
-		ArrayBullets = (GameObject[])new Array(8).ToBuiltin(typeof(GameObject));
+		ArrayBullets = (GameObject[])new UnityScript.Lang.Array(8).ToBuiltin(typeof(GameObject));
 		for (int i = 0; i < ArrayBullets.Length; i++)
 		{
 			ArrayBullets[i] = (GameObject)UnityEngine.Object.Instantiate(PrefabBullet, PuntoDisparo.transform.position, PuntoDisparo.transform.rotation);

@@ -81,7 +81,7 @@ public class WeaponLauncher_Torreta : MonoBehaviour
 		PosicionInicialArma = MeshArmaRetroceso.transform.localPosition;
 		// Eight pooled bullets are created once and parented to the muzzle, so firing never
 		// instantiates at runtime.
-		ArrayBullets = (GameObject[])new Array(8).ToBuiltin(typeof(GameObject));
+		ArrayBullets = (GameObject[])new UnityScript.Lang.Array(8).ToBuiltin(typeof(GameObject));
 		for (int i = 0; i < 8; i++)
 		{
 			ArrayBullets[i] = (GameObject)UnityEngine.Object.Instantiate(PrefabBullet, PuntoDisparo.transform.position, PuntoDisparo.transform.rotation);
