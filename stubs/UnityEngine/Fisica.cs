@@ -10,6 +10,7 @@ namespace UnityEngine
 	{
 		static int contador;
 		[NonSerialized] internal readonly int id = ++contador;
+		[NonSerialized] internal int indice;
 		public bool enabled = true;
 		public bool isTrigger;
 		/// <summary>The box, in the object's local units, around its transform.</summary>
@@ -118,6 +119,28 @@ namespace UnityEngine
 	{
 		public static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
 		internal static readonly HashSet<long> solapes = new HashSet<long>();
+		internal static bool sucio = true;
+		static List<Collider> cajas;
+		static Vector3[] minimos, maximos;
+		static Rigidbody[] cuerpos;
+
+		/// <summary>The active boxes and their bodies, measured once a frame and again after the step.</summary>
+		static List<Collider> Cajas()
+		{
+			if (!sucio) return cajas.FindAll(c => !c.destruido && c.enabled && c.gameObject.activeInHierarchy);
+			sucio = false;
+			cajas = Activos<Collider>();
+			minimos = new Vector3[cajas.Count];
+			maximos = new Vector3[cajas.Count];
+			cuerpos = new Rigidbody[cajas.Count];
+			for (int i = 0; i < cajas.Count; i++)
+			{
+				cajas[i].Caja(out minimos[i], out maximos[i]);
+				cajas[i].indice = i;
+				cuerpos[i] = cajas[i].attachedRigidbody;
+			}
+			return cajas;
+		}
 
 		internal static Rigidbody Cuerpo(Transform t)
 		{
@@ -141,24 +164,26 @@ namespace UnityEngine
 
 		internal static void Paso(float dt)
 		{
+			List<WheelCollider> todas = Activos<WheelCollider>();
 			foreach (Rigidbody rb in Activos<Rigidbody>())
 			{
 				if (rb.isKinematic) continue;
-				List<WheelCollider> ruedas = Activos<WheelCollider>().FindAll(w => Cuerpo(w.transform) == rb);
+				List<WheelCollider> ruedas = todas.FindAll(w => Cuerpo(w.transform) == rb);
 				if (ruedas.Count > 0) Coche(rb, ruedas, dt);
 				else if (rb.useGravity) rb.velocity = rb.velocity + gravity * dt;
 				rb.velocity = rb.velocity * Math.Max(0f, 1f - rb.drag * dt);
 				rb.transform.position = rb.transform.position + rb.velocity * dt;
 			}
-			List<Collider> cajas = Activos<Collider>();
+			sucio = true;
+			Cajas();
 			HashSet<long> ahora = new HashSet<long>();
 			List<Collider[]> nuevos = new List<Collider[]>();
 			for (int i = 0; i < cajas.Count; i++)
 				for (int j = i + 1; j < cajas.Count; j++)
 				{
 					Collider a = cajas[i], b = cajas[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-					if ((ra == null && rb == null) || ra == rb || !Solapan(a, b)) continue;
+					Rigidbody ra = cuerpos[i], rb = cuerpos[j];
+					if (((object)ra == null && (object)rb == null) || (object)ra == rb || !Solapan(i, j)) continue;
 					long clave = Math.Min(a.id, b.id) * 1000000L + Math.Max(a.id, b.id);
 					ahora.Add(clave);
 					if (!solapes.Contains(clave)) nuevos.Add(new[] { a, b });
@@ -170,6 +195,7 @@ namespace UnityEngine
 				Avisar(par[0], par[1]);
 				Avisar(par[1], par[0]);
 			}
+			sucio = true;
 		}
 
 		/// <summary>Wheel torque pushes along the car's forward, the front wheels' steer turns it in proportion to its speed.</summary>
@@ -195,10 +221,7 @@ namespace UnityEngine
 			List<GameObject> destinos = new List<GameObject> { a.gameObject };
 			Rigidbody rb = a.attachedRigidbody;
 			if (rb && rb.gameObject != a.gameObject) destinos.Add(rb.gameObject);
-			Vector3 amin, amax, bmin, bmax;
-			a.Caja(out amin, out amax);
-			b.Caja(out bmin, out bmax);
-			Vector3 punto = (Vector3.Scale(amin + amax, Vector3.one * 0.5f) + Vector3.Scale(bmin + bmax, Vector3.one * 0.5f)) * 0.5f;
+			Vector3 punto = (minimos[a.indice] + maximos[a.indice] + minimos[b.indice] + maximos[b.indice]) * 0.25f;
 			foreach (GameObject go in destinos)
 			{
 				if (a.isTrigger || b.isTrigger) Motor.Enviar(go, "OnTriggerEnter", b);
@@ -206,20 +229,17 @@ namespace UnityEngine
 			}
 		}
 
-		static bool Solapan(Collider a, Collider b)
+		static bool Solapan(int i, int j)
 		{
-			Vector3 amin, amax, bmin, bmax;
-			a.Caja(out amin, out amax);
-			b.Caja(out bmin, out bmax);
+			Vector3 amin = minimos[i], amax = maximos[i], bmin = minimos[j], bmax = maximos[j];
 			return amin.x <= bmax.x && bmin.x <= amax.x && amin.y <= bmax.y && bmin.y <= amax.y && amin.z <= bmax.z && bmin.z <= amax.z;
 		}
 
 		public static Collider[] OverlapSphere(Vector3 position, float radius)
 		{
-			return Activos<Collider>().FindAll(c =>
+			return Cajas().FindAll(c =>
 			{
-				Vector3 min, max;
-				c.Caja(out min, out max);
+				Vector3 min = minimos[c.indice], max = maximos[c.indice];
 				Vector3 p = new Vector3(Mathf.Clamp(position.x, min.x, max.x), Mathf.Clamp(position.y, min.y, max.y), Mathf.Clamp(position.z, min.z, max.z));
 				return (p - position).sqrMagnitude <= radius * radius;
 			}).ToArray();
@@ -231,11 +251,10 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit();
 			float mejor = float.MaxValue;
-			foreach (Collider c in Activos<Collider>())
+			foreach (Collider c in Cajas())
 			{
-				if (ignorar != null && c.attachedRigidbody == ignorar) continue;
-				Vector3 min, max;
-				c.Caja(out min, out max);
+				if (ignorar != null && (object)cuerpos[c.indice] == ignorar) continue;
+				Vector3 min = minimos[c.indice], max = maximos[c.indice];
 				float t0 = 0, t1 = distance;
 				float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
 				float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };

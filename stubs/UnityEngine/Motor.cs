@@ -96,6 +96,7 @@ namespace UnityEngine
 		public static void Cuadro()
 		{
 			cuadro++;
+			Physics.sucio = true;
 			foreach (MonoBehaviour b in Comportamientos())
 			{
 				if (b.iniciado || !Vivo(b)) continue;
