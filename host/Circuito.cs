@@ -100,6 +100,7 @@ public static partial class Niveles
 		p.GiroMaximo = 30;
 		Objeto("PoolHumo", coche.transform, new Vector3(0, 0, -2)).AddComponent<PoolHumo>().PrefabHumo = humo;
 		Objeto("PuntoReferenciaMisiles", coche.transform, new Vector3(0, 0, 20));
+		Objeto("PuntoPersecucion", coche.transform, new Vector3(0, 0, -3));
 		GameObject armas = Objeto("Armas", coche.transform, new Vector3(0, 0.5f, 0));
 		GameObject flashes = Objeto("Flashes", armas.transform, new Vector3(0, 0, 2.5f));
 		Objeto("Flash", flashes.transform, Vector3.zero).AddComponent<Renderer>();
