@@ -44,6 +44,7 @@ public class PruebasCarrera
 		Assert.Equal(aceite, GameObject.Find("Aceite") != null);
 		Assert.Equal(drone, GameObject.Find("PuntosInstanciarBombas") != null);
 		Assert.False(VariablesGlobales.ReproducirMusica);
+		Assert.Equal(10, GameObject.Find("PoolHumo").transform.childCount);
 		j.SinErrores();
 	}
 
