@@ -28,7 +28,7 @@ public class PruebasMenus
 		Assert.Equal("MENU_PRINCIPAL", Juego.Escena);
 		Assert.Single(GameObject.FindGameObjectsWithTag("ObjetoMusicaFondo"));
 		Assert.Same(musica, GameObject.FindGameObjectWithTag("ObjetoMusicaFondo"));
-		Assert.Equal(1, Motor.Sonidos.FindAll(s => s == "MusicaFondo").Count);
+		Assert.Single(Motor.Sonidos.FindAll(s => s == "MusicaFondo"));
 		Assert.False(fuente.mute);
 		VariablesGlobales.ReproducirMusica = false;
 		j.Hacer("wait 0.1");
