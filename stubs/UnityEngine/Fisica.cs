@@ -17,18 +17,7 @@ namespace UnityEngine
 		public Vector3 size = Vector3.one;
 		public Vector3 center;
 
-		public Rigidbody attachedRigidbody
-		{
-			get
-			{
-				for (Transform t = transform; t != null; t = t.parent)
-				{
-					Rigidbody rb = (Rigidbody)t.gameObject.GetComponent(typeof(Rigidbody));
-					if (rb) return rb;
-				}
-				return null;
-			}
-		}
+		public Rigidbody attachedRigidbody { get { return Physics.Cuerpo(transform); } }
 
 		internal void Caja(out Vector3 min, out Vector3 max)
 		{
@@ -155,10 +144,9 @@ namespace UnityEngine
 		static List<T> Activos<T>() where T : Component
 		{
 			List<T> lista = new List<T>();
-			foreach (GameObject go in Motor.objetos.ToArray())
-				if (!go.destruido && go.activeInHierarchy)
-					foreach (Component c in go.componentes)
-						if (c is T && !c.destruido && (!(c is Collider) || ((Collider)(object)c).enabled)) lista.Add((T)c);
+			foreach (GameObject go in Motor.Escena())
+				foreach (Component c in go.componentes)
+					if (c is T && !c.destruido && (!(c is Collider) || ((Collider)(object)c).enabled)) lista.Add((T)c);
 			return lista;
 		}
 
@@ -219,7 +207,7 @@ namespace UnityEngine
 		static void Avisar(Collider a, Collider b)
 		{
 			List<GameObject> destinos = new List<GameObject> { a.gameObject };
-			Rigidbody rb = a.attachedRigidbody;
+			Rigidbody rb = cuerpos[a.indice];
 			if (rb && rb.gameObject != a.gameObject) destinos.Add(rb.gameObject);
 			Vector3 punto = (minimos[a.indice] + maximos[a.indice] + minimos[b.indice] + maximos[b.indice]) * 0.25f;
 			foreach (GameObject go in destinos)

@@ -86,12 +86,6 @@ namespace UnityEngine
 		public static void Inclinar(float x) { Input.acceleration = new Vector3(x, Input.acceleration.y, Input.acceleration.z); }
 		public static void Pantalla(int ancho, int alto) { Screen.width = ancho; Screen.height = alto; }
 
-		public static void Correr(float segundos)
-		{
-			int n = (int)Math.Round(segundos / 0.02f);
-			for (int i = 0; i < n; i++) Cuadro();
-		}
-
 		/// <summary>One frame: Start, FixedUpdate, a physics step, Update, coroutines, OnGUI, destroys, a pending LoadLevel.</summary>
 		public static void Cuadro()
 		{
@@ -134,10 +128,9 @@ namespace UnityEngine
 		static List<MonoBehaviour> Comportamientos()
 		{
 			List<MonoBehaviour> lista = new List<MonoBehaviour>();
-			foreach (GameObject go in objetos.ToArray())
-				if (!go.destruido && go.activeInHierarchy)
-					foreach (Component c in go.componentes.ToArray())
-						if (c is MonoBehaviour && c.despierto) lista.Add((MonoBehaviour)c);
+			foreach (GameObject go in Escena())
+				foreach (Component c in go.componentes.ToArray())
+					if (c is MonoBehaviour && c.despierto) lista.Add((MonoBehaviour)c);
 			return lista;
 		}
 
