@@ -10,7 +10,7 @@ public class Anfitrion
 {
 	readonly TextWriter salida;
 	HashSet<string> etiquetasAntes = new HashSet<string>();
-	int anuncios;
+	int anuncios, sonidos;
 
 	public Anfitrion(TextWriter salida)
 	{
@@ -109,20 +109,23 @@ public class Anfitrion
 			if (!etiquetasAntes.Contains(e)) salida.WriteLine("label: " + e.Replace("\n", " / "));
 		etiquetasAntes = ahora;
 		for (; anuncios < Publicidad.IntersticialesMostrados; anuncios++) salida.WriteLine("ad: interstitial shown");
+		for (; sonidos < Motor.Sonidos.Count; sonidos++) salida.WriteLine("sound: " + Motor.Sonidos[sonidos]);
 		if (Motor.SalirPedido) salida.WriteLine("quit");
 	}
 
-	/// <summary>Each active GUITexture, renderer and collider, and the labels on screen.</summary>
+	/// <summary>Each active GUITexture, renderer, collider and playing AudioSource, and the labels on screen.</summary>
 	void Mostrar()
 	{
 		foreach (GameObject go in Motor.Escena())
 		{
 			GUITexture t = (GUITexture)go.GetComponent(typeof(GUITexture));
-			if (t) salida.WriteLine("texture " + go.name + " " + t.GetScreenRect() + " alpha " + t.color.a.ToString("0.##", CultureInfo.InvariantCulture));
+			if (t) salida.WriteLine("texture " + go.name + " " + t.GetScreenRect() + " colour " + t.color);
 			Renderer r = go.renderer;
 			if (r && r.enabled) salida.WriteLine("renderer " + go.name + " " + (r.material ? r.material.name : "(none)"));
 			Collider c = (Collider)go.GetComponent(typeof(Collider));
 			if (c) salida.WriteLine("collider " + go.name + " at " + c.transform.position + " size " + Vector3.Scale(c.size, c.transform.lossyScale));
+			AudioSource a = (AudioSource)go.GetComponent(typeof(AudioSource));
+			if (a && a.isPlaying) salida.WriteLine("audio " + go.name + " " + (a.clip ? a.clip.name : "(none)") + " loop " + (a.loop ? "on" : "off") + " mute " + (a.mute ? "on" : "off"));
 		}
 		foreach (string e in Motor.Etiquetas) salida.WriteLine("label " + e.Replace("\n", " / "));
 	}

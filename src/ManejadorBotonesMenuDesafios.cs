@@ -69,6 +69,7 @@ public class ManejadorBotonesMenuDesafios : MonoBehaviour
                 // began at time 5.0 counts as long from 5.3 on, and only while it stays
                 // Stationary.
                 this.TiempoPulsacionLargaDuracion = Time.time + 0.3f;
+                this.PulsacionLargaDuracion = false;
             }
             else if (Input.GetTouch(i).phase == TouchPhase.Stationary && this.TiempoPulsacionLargaDuracion < Time.time)
             {

@@ -99,9 +99,7 @@ public class ManejadorEscenaIntermedia : MonoBehaviour
 		}
 		else if(VariablesGlobales.Desafio==5)  
 		{
-			// Challenge 5 shows "DESAFIO" without "BRUTAL" in Spanish, while its English line
-			// keeps "BRUTAL".
-			DetallesDesafio = "DESAFIO "+VariablesGlobales.Desafio+"\n -BARRILES EXPLOSIVOS";
+			DetallesDesafio = "DESAFIO BRUTAL "+VariablesGlobales.Desafio+"\n -BARRILES EXPLOSIVOS";
 			DetallesDesafioIngles = "BRUTAL CHALLENGE "+VariablesGlobales.Desafio+"\n -EXPLOSIVE BARRELS";
 		}												
 		else if(VariablesGlobales.Desafio==6)	

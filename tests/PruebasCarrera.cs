@@ -295,6 +295,7 @@ public class PruebasCarrera
 		Assert.True(rayo.transform.localScale.x < 10);
 		Assert.Equal(GameObject.Find("PuntoReferenciaMisiles").transform.position.z, GameObject.Find("PuntosInstanciarBombas").transform.position.z, 3);
 		j.Hacer("wait 3");
+		Assert.True(rayo == null);
 		GameObject explosion = GameObject.Find("Explosion(Clone)");
 		Assert.Equal(0.1f, GameObject.Find("DecalExplosion(Clone)").transform.position.y);
 		float tamanyo = explosion.transform.localScale.x;
@@ -302,8 +303,8 @@ public class PruebasCarrera
 		Assert.True(explosion.transform.localScale.x > tamanyo);
 		j.Hacer("wait 1.6");
 		Assert.True(explosion == null);
-		j.Hacer("wait 5");
-		Assert.Equal(2, Motor.Escena().FindAll(go => go.name == "Rayo(Clone)").Count);
+		j.Hacer("wait 4.5");
+		Assert.Single(Motor.Escena().FindAll(go => go.name == "Rayo(Clone)"));
 		j.SinErrores();
 	}
 

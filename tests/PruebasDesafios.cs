@@ -105,10 +105,11 @@ public class PruebasDesafios
 	[Theory]
 	[InlineData("tap 80 630")]
 	[InlineData("hold 0.5 240 630")]
-	public void Un_toque_corto_o_un_desafio_cerrado_no_hacen_nada(string toque)
+	[InlineData("hold 0.5 720 630", "tap 80 630")]
+	public void Un_toque_corto_o_un_desafio_cerrado_no_hacen_nada(params string[] toques)
 	{
 		VariablesGlobales.Desafio = 7;
-		Juego j = new Juego().Nivel("MENU_DESAFIOS").Hacer(toque, "wait 1.5");
+		Juego j = new Juego().Nivel("MENU_DESAFIOS").Hacer(toques).Hacer("wait 1.5");
 		Assert.Equal("MENU_DESAFIOS", Juego.Escena);
 		Assert.DoesNotContain("LOADING...", Motor.Etiquetas);
 		Assert.Equal(7, VariablesGlobales.Desafio);

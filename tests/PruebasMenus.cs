@@ -10,7 +10,7 @@ public class PruebasMenus
 		Assert.Equal("PRESENTACION", Juego.Escena);
 		j.Hacer("wait 0.2");
 		Assert.Equal("MENU_PRINCIPAL", Juego.Escena);
-		Assert.Contains("scene: PRESENTACION\nscene: MENU_PRINCIPAL\n", j.Salida.ToString().Replace("\r", ""));
+		Assert.Contains("scene: PRESENTACION\nsound: MusicaFondo\nscene: MENU_PRINCIPAL\n", j.Salida.ToString().Replace("\r", ""));
 		j.SinErrores();
 	}
 
