@@ -141,11 +141,14 @@ public class AICar_Script : MonoBehaviour
 		{
 			vector = transform.InverseTransformPoint(new Vector3(ActiveWaypoint.transform.position.x, transform.position.y, ActiveWaypoint.transform.position.z));
 		}
-		// Time below speed 1 accumulates and is never reset by moving again, only after an unstick
-		// cycle.
+		// Time below speed 1 accumulates; moving again resets it, except during an unstick cycle.
 		if (!(Mathf.Abs(rigidbody.velocity.magnitude) >= 1f))
 		{
 			TiempoParado += Time.deltaTime;
+		}
+		else if (TiempoParado <= 2f)
+		{
+			TiempoParado = 0f;
 		}
 		if (!(TiempoParado <= 2f))
 		{

@@ -146,8 +146,8 @@ public class GameLogic : MonoBehaviour {
 		}
 		
 		// Unity compares a destroyed object equal to null, so this turns true once the tagged
-		// player object is gone.
-		if (Player == null){
+		// player object is gone; once the race or the game has ended it starts nothing more.
+		if (Player == null && FinalCarrera == false){
 			ScriptInformacionGUICarrera.MostrarNuevoMensageEstatico("GAME OVER");
 			StartCoroutine(GestionarFinalPartida());
 		}

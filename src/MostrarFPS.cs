@@ -40,9 +40,9 @@ public class MostrarFPS : MonoBehaviour {
 
 	void Update() {
 		timeleft -= Time.deltaTime;
-		// Dividing timeScale by deltaTime gives that frame's rate; a paused timeScale of 0 adds
-		// nothing and pulls the average down.
-		accum += Time.timeScale/Time.deltaTime;
+		// Dividing timeScale by deltaTime gives that frame's rate; a paused timeScale of 0 gives a
+		// zero deltaTime, adds nothing, pulls the average down and holds the interval.
+		accum += Time.deltaTime > 0 ? Time.timeScale/Time.deltaTime : 0;
 		++frames;
 
 		// Interval ended - update GUI text and start new interval

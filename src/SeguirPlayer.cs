@@ -19,8 +19,8 @@ using UnityEngine;
 		// The object follows the reference point in x and z only; its own height is kept.
 		transform.position = new Vector3(PuntoReferenciaMisiles.transform.position.x, transform.position.y, transform.position.z);
 		transform.position = new Vector3(transform.position.x, transform.position.y, PuntoReferenciaMisiles.transform.position.z);
-		// Only the y component of the quaternion is copied, which is not an exact yaw copy.
-		transform.rotation = new Quaternion(transform.rotation.x, PuntoReferenciaMisiles.transform.rotation.y, transform.rotation.z, transform.rotation.w);
+		// Only the yaw is copied; its own pitch and roll are kept.
+		transform.rotation = Quaternion.Euler(transform.eulerAngles.x, PuntoReferenciaMisiles.transform.eulerAngles.y, transform.eulerAngles.z);
 		}
 	}
 }

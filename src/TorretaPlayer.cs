@@ -26,8 +26,8 @@ using UnityEngine;
 	{
 		if(ActivarJoystick)
 		{
-		// The joystick is looked up only when ActivarJoystick is set; Update uses it in every
-		// case.
+		// The joystick is looked up only when ActivarJoystick is set; without it Update aims
+		// nothing.
 		JoystickControl = (Joystick)GameObject.Find("ObjetoJoystick").GetComponent("Joystick");
 		FondoJoystickControl = (GUITexture)GameObject.Find("FondoJoystick").GetComponent(typeof(GUITexture));
 		}
@@ -35,7 +35,7 @@ using UnityEngine;
 	
 	public virtual void Update ()
 	{
-		if(Mathf.Abs(JoystickControl.position.y) > 0 || Mathf.Abs(JoystickControl.position.x)>0)
+		if(JoystickControl != null && (Mathf.Abs(JoystickControl.position.y) > 0 || Mathf.Abs(JoystickControl.position.x)>0))
 		{
 			// The joystick's y axis drives pitch (EjeX) and its x axis drives yaw (EjeY), at half
 			// of Speed per second.

@@ -107,8 +107,12 @@ public class PruebasCarrera
 	{
 		Juego j = Carrera(1, 0);
 		Parar();
-		j.Hacer("wait 1.9");
 		AICar_Script ia = Coche("Player2").GetComponent<AICar_Script>();
+		j.Hacer("wait 1.5");
+		ia.rigidbody.velocity = ia.transform.forward * 5;
+		j.Hacer("wait 0.1");
+		ia.rigidbody.velocity = Vector3.zero;
+		j.Hacer("wait 1.9");
 		Assert.True(ia.FrontLeftWheel.motorTorque > 0);
 		j.Hacer("wait 0.3");
 		Assert.Equal(-ia.EngineTorque, ia.FrontLeftWheel.motorTorque);
@@ -305,6 +309,9 @@ public class PruebasCarrera
 		Assert.True(explosion == null);
 		j.Hacer("wait 4.5");
 		Assert.Single(Motor.Escena().FindAll(go => go.name == "Rayo(Clone)"));
+		Coche("Player").transform.rotation = Quaternion.Euler(0, 120, 0);
+		j.Hacer("wait 0.04");
+		Assert.Equal(120, GameObject.Find("PuntosInstanciarBombas").transform.eulerAngles.y, 1);
 		j.SinErrores();
 	}
 
