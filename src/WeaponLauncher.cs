@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Car weapon: like the turret launcher, but it finds its flash and muzzle objects by path and
@@ -151,7 +150,7 @@ public class WeaponLauncher : MonoBehaviour
 	{
 		// Fixed pool of eight; each bullet needs Bullet and Damage components, which later code
 		// casts to without checks.
-		ArrayBullets = (GameObject[])new UnityScript.Lang.Array(8).ToBuiltin(typeof(GameObject));
+		ArrayBullets = new GameObject[8];
 		for (int i = 0; i < ArrayBullets.Length; i++)
 		{
 			ArrayBullets[i] = (GameObject)UnityEngine.Object.Instantiate(PrefabBullet, PuntoDisparo.transform.position, PuntoDisparo.transform.rotation);

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Turret weapon: fires from a fixed pool of eight bullets while the on-screen fire button is
@@ -81,7 +80,7 @@ public class WeaponLauncher_Torreta : MonoBehaviour
 		PosicionInicialArma = MeshArmaRetroceso.transform.localPosition;
 		// Eight pooled bullets are created once and parented to the muzzle, so firing never
 		// instantiates at runtime.
-		ArrayBullets = (GameObject[])new UnityScript.Lang.Array(8).ToBuiltin(typeof(GameObject));
+		ArrayBullets = new GameObject[8];
 		for (int i = 0; i < 8; i++)
 		{
 			ArrayBullets[i] = (GameObject)UnityEngine.Object.Instantiate(PrefabBullet, PuntoDisparo.transform.position, PuntoDisparo.transform.rotation);
