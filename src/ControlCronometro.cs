@@ -23,9 +23,9 @@ public class ControlCronometro : MonoBehaviour
 		TiempoCrono = TiempoTotal - Time.time;
 		// Splits the time into minutes and seconds, so 75.4 gives 01:15. Once the time runs out
 		// both parts go negative, which appears in the text.
-		int ss =(int)((TiempoCrono) / 60);
-		int hs = (int)((TiempoCrono) % 60);
-		this.TextTime = string.Format("{0:00}:{1:00}", ss, hs);
+		int minutos =(int)((TiempoCrono) / 60);
+		int segundos = (int)((TiempoCrono) % 60);
+		this.TextTime = string.Format("{0:00}:{1:00}", minutos, segundos);
 	}
 	
 	public float TiempoCronoNumerico (){

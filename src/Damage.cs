@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable] public class Damage : MonoBehaviour
 {
 	//PROPIABLES PUBLICAS
-	public int af=20;				//Fuerza de daño
+	public int Fuerza=20;				//Fuerza de daño
 	public GameObject Effect;
 	//------
 	
@@ -23,7 +23,7 @@ using UnityEngine;
 	public virtual void NormalDamage (Collision collision)
 	{
 		if ((DamageManager)collision.gameObject.GetComponent(typeof(DamageManager)))
-		((DamageManager)collision.gameObject.GetComponent(typeof(DamageManager))).ApplyDamage(af);
+		((DamageManager)collision.gameObject.GetComponent(typeof(DamageManager))).ApplyDamage(Fuerza);
 	}
 	
 	public virtual void OnCollisionEnter (Collision collision)

@@ -18,10 +18,10 @@ using UnityEngine;
 		{
 		// Random.Range with ints excludes the upper bound, so it picks index 0 to 4; the array
 		// needs at least 5 points.
-		GameObject asd = PuntosInstanciarBombas[Random.Range(0,5)];
+		GameObject PuntoInstanciar = PuntosInstanciarBombas[Random.Range(0,5)];
 		
-		Instantiate(Rayo,asd.transform.position,asd.transform.rotation);
-		GameObject MisilInstanciado = (GameObject)Instantiate(Misil,asd.transform.position,asd.transform.rotation);
+		Instantiate(Rayo,PuntoInstanciar.transform.position,PuntoInstanciar.transform.rotation);
+		GameObject MisilInstanciado = (GameObject)Instantiate(Misil,PuntoInstanciar.transform.position,PuntoInstanciar.transform.rotation);
 		
 		// With int bounds the next delay is a whole 5 to 9 seconds.
 		Retardo = Random.Range(5,10);

@@ -95,36 +95,36 @@ public class ResultadoCarrera : MonoBehaviour {
 	/// save nothing.
 	/// </summary>
 	public virtual void ActualizarDesbloqueoDesafios (){
-		string DILCopaBronce = null;
-		string DILCopaPlata = null;
-		string DILCopaOro = null;
+		string ClaveCopaBronce = null;
+		string ClaveCopaPlata = null;
+		string ClaveCopaOro = null;
 		
 		if (Puesto == 1){
-			DILCopaOro = "CopaOroDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
-			PlayerPrefs.SetString(DILCopaOro, "true");
+			ClaveCopaOro = "CopaOroDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
+			PlayerPrefs.SetString(ClaveCopaOro, "true");
 
-			DILCopaPlata = "CopaPlataDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
-			PlayerPrefs.SetString(DILCopaPlata, "true");
+			ClaveCopaPlata = "CopaPlataDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
+			PlayerPrefs.SetString(ClaveCopaPlata, "true");
 				
-			DILCopaBronce = "CopaBronceDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
-			PlayerPrefs.SetString(DILCopaBronce, "true");			
+			ClaveCopaBronce = "CopaBronceDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
+			PlayerPrefs.SetString(ClaveCopaBronce, "true");			
 
 		}
 		
 		else if (Puesto == 2){
 			
-			DILCopaPlata = "CopaPlataDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
-			PlayerPrefs.SetString(DILCopaPlata, "true");
+			ClaveCopaPlata = "CopaPlataDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
+			PlayerPrefs.SetString(ClaveCopaPlata, "true");
 			
-			DILCopaBronce = "CopaBronceDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
-			PlayerPrefs.SetString(DILCopaBronce, "true");			
+			ClaveCopaBronce = "CopaBronceDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
+			PlayerPrefs.SetString(ClaveCopaBronce, "true");			
 
 		}
 		
 		else if (Puesto == 3){
 			
-			DILCopaBronce = "CopaBronceDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
-			PlayerPrefs.SetString(DILCopaBronce, "true");
+			ClaveCopaBronce = "CopaBronceDesafio_" + VariablesGlobales.Desafio + "_Conseguida";
+			PlayerPrefs.SetString(ClaveCopaBronce, "true");
 
 		}
 

@@ -168,19 +168,19 @@ public class WeaponLauncher : MonoBehaviour
 			// higher keep the prefab's value.
 			if (VariablesGlobales.CocheSeleccionado < 5)
 			{
-				((Damage)ArrayBullets[i].GetComponent(typeof(Damage))).af = 3;
+				((Damage)ArrayBullets[i].GetComponent(typeof(Damage))).Fuerza = 3;
 			}
 			else if (VariablesGlobales.CocheSeleccionado > 4 && VariablesGlobales.CocheSeleccionado < 10)
 			{
-				((Damage)ArrayBullets[i].GetComponent(typeof(Damage))).af = 4;
+				((Damage)ArrayBullets[i].GetComponent(typeof(Damage))).Fuerza = 4;
 			}
 			else if (VariablesGlobales.CocheSeleccionado > 9 && VariablesGlobales.CocheSeleccionado < 18)
 			{
-				((Damage)ArrayBullets[i].GetComponent(typeof(Damage))).af = 5;
+				((Damage)ArrayBullets[i].GetComponent(typeof(Damage))).Fuerza = 5;
 			}
 			else if (VariablesGlobales.CocheSeleccionado > 7 && VariablesGlobales.CocheSeleccionado < 20)
 			{
-				((Damage)ArrayBullets[i].GetComponent(typeof(Damage))).af = 6;
+				((Damage)ArrayBullets[i].GetComponent(typeof(Damage))).Fuerza = 6;
 			}
 		}
 	}
