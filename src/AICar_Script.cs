@@ -75,13 +75,10 @@ public class AICar_Script : MonoBehaviour
 	public virtual void Start()
 	{
 		EngineTorqueInicial = EngineTorque;
-		float y = CentroDeMasa;
 		// Only the Y of the centre of mass is replaced; X and Z keep the physics-computed values.
 		Vector3 vector = rigidbody.centerOfMass;
-		float y2;
-		vector.y = (y2 = y);
-		Vector3 centerOfMass;
-		rigidbody.centerOfMass = (centerOfMass = vector);
+		vector.y = CentroDeMasa;
+		rigidbody.centerOfMass = vector;
 		PuntoPerseguirPlayer = GameObject.Find("PuntoPersecucion");
 	}
 
@@ -93,12 +90,12 @@ public class AICar_Script : MonoBehaviour
 		BackRightWheel.motorTorque = EngineTorque * inputTorque;
 		// Steering shrinks with speed: full GiroMaximo below 100, 6 degrees from 100 up to 160, 4
 		// degrees above that.
-		if (!(rigidbody.velocity.magnitude >= 100f))
+		if (rigidbody.velocity.magnitude < 100f)
 		{
 			FrontLeftWheel.steerAngle = GiroMaximo * inputSteer;
 			FrontRightWheel.steerAngle = GiroMaximo * inputSteer;
 		}
-		else if (!(rigidbody.velocity.magnitude >= 160f) && !(rigidbody.velocity.magnitude < 100f))
+		else if (rigidbody.velocity.magnitude < 160f && rigidbody.velocity.magnitude >= 100f)
 		{
 			FrontLeftWheel.steerAngle = 6f * inputSteer;
 			FrontRightWheel.steerAngle = 6f * inputSteer;
@@ -108,7 +105,7 @@ public class AICar_Script : MonoBehaviour
 			FrontLeftWheel.steerAngle = 4f * inputSteer;
 			FrontRightWheel.steerAngle = 4f * inputSteer;
 		}
-		if ((bool)Shadow)
+		if (Shadow)
 		{
 			ManejadorShadowIA();
 		}
@@ -122,7 +119,7 @@ public class AICar_Script : MonoBehaviour
 		NavigateTowardsWaypoint();
 		// Engine pitch follows wheel rpm: 1000 rpm gives 0.7, and it is capped at 2.
 		audio.pitch = Mathf.Abs(FrontRightWheel.rpm / 2000f) + 0.2f;
-		if (!(audio.pitch <= 2f))
+		if (audio.pitch > 2f)
 		{
 			audio.pitch = 2f;
 		}
@@ -130,7 +127,7 @@ public class AICar_Script : MonoBehaviour
 
 	public virtual void NavigateTowardsWaypoint()
 	{
-		Vector3 vector = default(Vector3);
+		Vector3 vector;
 		// Chasing only affects steering; braking and waypoint advance still use ActiveWaypoint's
 		// distance.
 		if (PerseguirPlayer && PuntoPerseguirPlayer != null)
@@ -142,7 +139,7 @@ public class AICar_Script : MonoBehaviour
 			vector = transform.InverseTransformPoint(new Vector3(ActiveWaypoint.transform.position.x, transform.position.y, ActiveWaypoint.transform.position.z));
 		}
 		// Time below speed 1 accumulates; moving again resets it, except during an unstick cycle.
-		if (!(Mathf.Abs(rigidbody.velocity.magnitude) >= 1f))
+		if (Mathf.Abs(rigidbody.velocity.magnitude) < 1f)
 		{
 			TiempoParado += Time.deltaTime;
 		}
@@ -150,14 +147,14 @@ public class AICar_Script : MonoBehaviour
 		{
 			TiempoParado = 0f;
 		}
-		if (!(TiempoParado <= 2f))
+		if (TiempoParado > 2f)
 		{
 			DesatascarVehiculo();
 			return;
 		}
 		// A target behind the car gives full throttle with steer 2, which is twice the normal
 		// range, forcing a hard turn.
-		if (!(vector.z >= 0f))
+		if (vector.z < 0f)
 		{
 			inputSteer = 2f;
 			inputTorque = 1f;
@@ -165,7 +162,7 @@ public class AICar_Script : MonoBehaviour
 		else
 		{
 			inputSteer = vector.x / vector.magnitude;
-			if (!(ActiveWaypoint.CalculateDistance(transform.position) >= DistanciaFrenado))
+			if (ActiveWaypoint.CalculateDistance(transform.position) < DistanciaFrenado)
 			{
 				inputTorque = 0.2f;
 			}
@@ -176,7 +173,7 @@ public class AICar_Script : MonoBehaviour
 		}
 		// Within 50 units the waypoint hands over the next target, so DistanciaMinimaPunto must
 		// stay below DistanciaFrenado for braking to happen first.
-		if (!(ActiveWaypoint.CalculateDistance(transform.position) >= DistanciaMinimaPunto))
+		if (ActiveWaypoint.CalculateDistance(transform.position) < DistanciaMinimaPunto)
 		{
 			ActiveWaypoint = ActiveWaypoint.CalculateTargetPosition(transform.position, DistanciaMinimaPunto);
 		}
@@ -185,12 +182,12 @@ public class AICar_Script : MonoBehaviour
 	public virtual void DesatascarVehiculo()
 	{
 		// Reverses straight for 2 s, then resets both timers so normal driving resumes.
-		if (!(TiempoDesatascar >= 2f))
+		if (TiempoDesatascar < 2f)
 		{
 			TiempoDesatascar += Time.deltaTime;
 			inputTorque = -1f;
 			inputSteer = 0f;
-			if (!(TiempoDesatascar < 2f))
+			if (TiempoDesatascar >= 2f)
 			{
 				TiempoParado = 0f;
 				TiempoDesatascar = 0f;

@@ -100,8 +100,8 @@ using UnityEngine;
 	/// </summary>
 	public virtual void InstanciarBulletsPool ()
 	{
-	ArrayBullets = new GameObject[8] as GameObject[];
-	for(int i=0; i<8;i++)
+	ArrayBullets = new GameObject[8];
+	for(int i=0; i<ArrayBullets.Length;i++)
 	{
 	ArrayBullets[i] = (GameObject)Instantiate(PrefabBullet,PuntoDisparo.transform.position,PuntoDisparo.transform.rotation);	
 	ArrayBullets[i].transform.parent = PuntoDisparo.transform;

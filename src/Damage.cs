@@ -22,7 +22,7 @@ using UnityEngine;
 	/// </summary>
 	public virtual void NormalDamage (Collision collision)
 	{
-		if ((DamageManager)collision.gameObject.GetComponent(typeof(DamageManager)))
+		if (collision.gameObject.GetComponent(typeof(DamageManager)))
 		((DamageManager)collision.gameObject.GetComponent(typeof(DamageManager))).ApplyDamage(Fuerza);
 	}
 	

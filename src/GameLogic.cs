@@ -74,57 +74,39 @@ public class GameLogic : MonoBehaviour {
 			// against the player. For example, 4 rivals at or beyond checkpoint 12 gives 5th.
 			PosicionPlayer = 1;
 			
-			int coche2 = Contador_Coche_2;
-			int coche3 = Contador_Coche_3;
-			int coche4 = Contador_Coche_4;
-			int coche5 = Contador_Coche_5;
-			int coche6 = Contador_Coche_6;
-			int coche7 = Contador_Coche_7;
-			int coche8 = Contador_Coche_8;
-			int coche9 = Contador_Coche_9;
-			int coche10 = Contador_Coche_10;
-			int coche11 = Contador_Coche_11;
-			int coche12 = Contador_Coche_12;
-			int coche13 = Contador_Coche_13;
-			int coche14 = Contador_Coche_14;
-			int coche15 = Contador_Coche_15;
-			int coche16 = Contador_Coche_16;
-			int coche17 = Contador_Coche_17;
-			int coche18 = Contador_Coche_18;
-			
-			if (coche2 >= PuntoControl)
+			if (Contador_Coche_2 >= PuntoControl)
 				PosicionPlayer ++;
-			if (coche3 >= PuntoControl)
+			if (Contador_Coche_3 >= PuntoControl)
 				PosicionPlayer ++;			
-			if (coche4 >= PuntoControl)
+			if (Contador_Coche_4 >= PuntoControl)
 				PosicionPlayer ++;	
-			if (coche5 >= PuntoControl)
+			if (Contador_Coche_5 >= PuntoControl)
 				PosicionPlayer ++;	
-			if (coche6 >= PuntoControl)
+			if (Contador_Coche_6 >= PuntoControl)
 				PosicionPlayer ++;
-			if (coche7 >= PuntoControl)
+			if (Contador_Coche_7 >= PuntoControl)
 				PosicionPlayer ++;
-			if (coche8 >= PuntoControl)
+			if (Contador_Coche_8 >= PuntoControl)
 				PosicionPlayer ++;
-			if (coche9 >= PuntoControl)
+			if (Contador_Coche_9 >= PuntoControl)
 				PosicionPlayer ++;			
-			if (coche10 >= PuntoControl)
+			if (Contador_Coche_10 >= PuntoControl)
 				PosicionPlayer ++;	
-			if (coche11 >= PuntoControl)
+			if (Contador_Coche_11 >= PuntoControl)
 				PosicionPlayer ++;	
-			if (coche12 >= PuntoControl)
+			if (Contador_Coche_12 >= PuntoControl)
 				PosicionPlayer ++;
-			if (coche13 >= PuntoControl)
+			if (Contador_Coche_13 >= PuntoControl)
 				PosicionPlayer ++;
-			if (coche14 >= PuntoControl)
+			if (Contador_Coche_14 >= PuntoControl)
 				PosicionPlayer ++;
-			if (coche15 >= PuntoControl)
+			if (Contador_Coche_15 >= PuntoControl)
 				PosicionPlayer ++;
-			if (coche16 >= PuntoControl)
+			if (Contador_Coche_16 >= PuntoControl)
 				PosicionPlayer ++;
-			if (coche17 >= PuntoControl)
+			if (Contador_Coche_17 >= PuntoControl)
 				PosicionPlayer ++;
-			if (coche18 >= PuntoControl)
+			if (Contador_Coche_18 >= PuntoControl)
 				PosicionPlayer ++;
 
 

@@ -35,10 +35,6 @@ public class ManejadorBotonesMenuDesafios : MonoBehaviour
 
     private bool CargandoEscena;
 
-    public ManejadorBotonesMenuDesafios()
-    {
-    }
-
     public virtual void Awake()
     {
         // Both components must sit on this same GameObject. Update and CargarEscena use them
@@ -56,9 +52,7 @@ public class ManejadorBotonesMenuDesafios : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         RaycastHit raycastHit;
-        raycastHit = new RaycastHit();
         // The timer and flag are shared by all touches. With several fingers down, a Began phase
         // from any of them restarts the deadline for the others too.
         for (int i = 0; i < Input.touchCount; i++)
@@ -75,11 +69,11 @@ public class ManejadorBotonesMenuDesafios : MonoBehaviour
             {
                 this.PulsacionLargaDuracion = true;
             }
-            Ray ray = Camera.main.ScreenPointToRay((Vector3)Input.GetTouch(i).position);
+            Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
             // A button fires only while the touch has been held past the threshold and the ray
             // hits a collider. Every frame of a long hold passes this test, so CargarEscena may be
             // started many times. The CargandoEscena flag lets only the first call load anything.
-            if (Physics.Raycast(ray, out raycastHit, 1000000f) && this.PulsacionLargaDuracion == flag)
+            if (Physics.Raycast(ray, out raycastHit, 1000000f) && this.PulsacionLargaDuracion)
             {
                 // Challenge 1 has no unlock check and is always playable.
                 if (raycastHit.collider.gameObject.name == "Boton_1")
@@ -343,8 +337,7 @@ public class ManejadorBotonesMenuDesafios : MonoBehaviour
     public virtual void EstablecerLogrosConseguidos()
     {
         string text = null;
-        int i = 1;
-        for (; i < 33; i = i + 1)
+        for (int i = 1; i < 33; i++)
         {
             text = "CopaBronceDesafio_" + i + "_Conseguida";
             // The comparison is an exact string match, so "True" or "1" do not count as earned.
@@ -353,8 +346,7 @@ public class ManejadorBotonesMenuDesafios : MonoBehaviour
                 this.ArrayCopasBronce[i - 1].renderer.material = this.MaterialBronceActivado;
             }
         }
-        i = 1;
-        for (; i < 33; i = i + 1)
+        for (int i = 1; i < 33; i++)
         {
             text = "CopaPlataDesafio_" + i + "_Conseguida";
             if (PlayerPrefs.GetString(text, "false") == "true")
@@ -362,8 +354,7 @@ public class ManejadorBotonesMenuDesafios : MonoBehaviour
                 this.ArrayCopasPlata[i - 1].renderer.material = this.MaterialPlataActivado;
             }
         }
-        i = 1;
-        for (; i < 33; i = i + 1)
+        for (int i = 1; i < 33; i++)
         {
             text = "CopaOroDesafio_" + i + "_Conseguida";
             if (PlayerPrefs.GetString(text, "false") == "true")
@@ -412,6 +403,4 @@ public class ManejadorBotonesMenuDesafios : MonoBehaviour
             Application.LoadLevel(NombreEscena);
         }
     }
-
-    public virtual void Main() { }
 }

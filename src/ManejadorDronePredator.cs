@@ -21,7 +21,7 @@ using UnityEngine;
 		GameObject PuntoInstanciar = PuntosInstanciarBombas[Random.Range(0,5)];
 		
 		Instantiate(Rayo,PuntoInstanciar.transform.position,PuntoInstanciar.transform.rotation);
-		GameObject MisilInstanciado = (GameObject)Instantiate(Misil,PuntoInstanciar.transform.position,PuntoInstanciar.transform.rotation);
+		Instantiate(Misil,PuntoInstanciar.transform.position,PuntoInstanciar.transform.rotation);
 		
 		// With int bounds the next delay is a whole 5 to 9 seconds.
 		Retardo = Random.Range(5,10);

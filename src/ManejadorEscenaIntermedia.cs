@@ -209,37 +209,32 @@ public class ManejadorEscenaIntermedia : MonoBehaviour
 		// from pixelInset, and z sets its draw order against other GUI elements.
 		FondoLabel.transform.position = Vector3.zero;
 		Vector3 miposicion = FondoLabel.transform.position;
-		int numzetco = 1;
-		miposicion.z = numzetco;
+		miposicion.z = 1;
 		FondoLabel.transform.position = miposicion;
 		
 		// A zero scale makes the GUITexture size come only from pixelInset in screen pixels, so
 		// the width and height set below are exact pixel sizes.
 		FondoLabel.transform.localScale = Vector3.zero;
 		
-		float anchopantalla = Screen.width/1.7f;
 		// pixelInset is a struct copy. Each change is made on a local Rect and written back, or it
 		// would be lost.
 		Rect recuadro = FondoLabel.guiTexture.pixelInset;
-		recuadro.width = anchopantalla;
+		recuadro.width = Screen.width/1.7f;
 		FondoLabel.guiTexture.pixelInset = recuadro;
-		int altopantalla = Screen.height;
 		recuadro = FondoLabel.guiTexture.pixelInset;
-		recuadro.height = altopantalla;
+		recuadro.height = Screen.height;
 		FondoLabel.guiTexture.pixelInset = recuadro;
 		// Right-aligns the panel: x = screen width minus panel width. On a 1920-wide screen the
 		// panel is 1920/1.7 ≈ 1129 px wide and starts at x ≈ 791. This reads the width set above,
 		// so it must stay after that write.
-		float areflejo = Screen.width - FondoLabel.guiTexture.pixelInset.width;
 		recuadro = FondoLabel.guiTexture.pixelInset;
-		recuadro.x = areflejo;
+		recuadro.x = Screen.width - FondoLabel.guiTexture.pixelInset.width;
 		FondoLabel.guiTexture.pixelInset = recuadro;
 		// The panel height equals the screen height, so y = 0.8*height - height = -0.2*height. On
 		// a 1080-high screen y = -216, which pushes the bottom fifth of the panel below the
 		// screen.
-		float aalto = Screen.height*0.8f - FondoLabel.guiTexture.pixelInset.height;
 		recuadro = FondoLabel.guiTexture.pixelInset;
-		recuadro.y = aalto;
+		recuadro.y = Screen.height*0.8f - FondoLabel.guiTexture.pixelInset.height;
 		FondoLabel.guiTexture.pixelInset = recuadro;
 	}
 }

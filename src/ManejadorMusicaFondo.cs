@@ -10,23 +10,18 @@ public class ManejadorMusicaFondo : MonoBehaviour
 
     private string Cadena;
 
-    public ManejadorMusicaFondo()
-    {
-    }
-
     public virtual void Awake()
     {
         // Marked persistent before the duplicate check, so the first music object survives every
         // scene change.
         DontDestroyOnLoad(this.gameObject);
         this.SoundSource = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
-        GameObject[] array = null;
-        array = GameObject.FindGameObjectsWithTag("ObjetoMusicaFondo");
+        GameObject[] array = GameObject.FindGameObjectsWithTag("ObjetoMusicaFondo");
         // Each time a scene holding this object loads, the newcomer finds the surviving copy and
         // destroys itself. This keeps a single music track playing.
         if (array.Length > 1)
         {
-            UnityEngine.Object.Destroy(this.gameObject);
+            Destroy(this.gameObject);
         }
     }
 
@@ -48,8 +43,7 @@ public class ManejadorMusicaFondo : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool flag = true;
-        if (VariablesGlobales.ReproducirMusica == flag)
+        if (VariablesGlobales.ReproducirMusica)
         {
             this.SoundSource.audio.mute = false;
         }
@@ -58,6 +52,4 @@ public class ManejadorMusicaFondo : MonoBehaviour
             this.SoundSource.audio.mute = true;
         }
     }
-
-    public virtual void Main() { }
 }

@@ -171,12 +171,12 @@ public class ManejadorPantallaMenuCars : MonoBehaviour
 		
 		//Creamos unos arrays que nos facilitaran bastante la movilidad.
 		
-		ArrayBarrasEngine = new GUITexture [10] as GUITexture[];
+		ArrayBarrasEngine = new GUITexture [10];
 		// Each stat has exactly ten bars. AsignarBarritas and SituarMenu loop over Length, and
 		// PosicionesXBarras has ten slots, so a longer array would overrun the positions.
-		ArrayBarrasIntercooler = new GUITexture [10] as GUITexture[];
-		ArrayBarrasPeso = new GUITexture [10] as GUITexture[];
-		ArrayBarrasPowerWeapon = new GUITexture [10] as GUITexture[];
+		ArrayBarrasIntercooler = new GUITexture [10];
+		ArrayBarrasPeso = new GUITexture [10];
+		ArrayBarrasPowerWeapon = new GUITexture [10];
 		
 		//Engine:
 		
@@ -493,7 +493,7 @@ public class ManejadorPantallaMenuCars : MonoBehaviour
 				else if(Input.GetTouch(i).phase == TouchPhase.Began && 
 					(ImagenBotonFlechaDerecha.HitTest(Input.GetTouch(i).position))) 
 				{
-					BotonFlechaDerechaPulsado = true;;
+					BotonFlechaDerechaPulsado = true;
 					
 					ImagenBotonFlechaDerecha.color = new Color(ImagenBotonFlechaDerecha.color.r,ImagenBotonFlechaDerecha.color.g , 
 								ImagenBotonFlechaDerecha.color.b,0.3f);

@@ -42,27 +42,23 @@ public class ManejadorPantallaMenuPrincipal : MonoBehaviour{
 	/// first frame with no touches, even if the finger slid off the button before lifting.
 	/// </summary>
 	void  Update (){
-		bool condicion = true;
 		
 		// Each touch hits at most one button, checked in the order shown, so overlapping buttons
 		// resolve to the earlier one.
 		for (int i = 0; i < Input.touchCount; i++) {
 		 	if(ImagenBotonSeleccionarDesafio.HitTest(Input.GetTouch(i).position)){
-				float alpha = 0.3f;
 				Color color = ImagenBotonSeleccionarDesafio.color;
-				color.a = alpha;
+				color.a = 0.3f;
 				ImagenBotonSeleccionarDesafio.color = color;
 				this.BotonSeleccionarDesafioPulsado = true;
 			}else if(ImagenBotonSeleccionarControles.HitTest(Input.GetTouch(i).position)){
-				float alpha = 0.3f;
 				Color color = ImagenBotonSeleccionarControles.color;
-				color.a = alpha;
+				color.a = 0.3f;
 				ImagenBotonSeleccionarControles.color = color;
 				this.BotonSeleccionarControlesPulsado = true;
 			}else if(ImagenBotonSalir.HitTest(Input.GetTouch(i).position)){
-				float alpha = 0.3f;
 				Color color = ImagenBotonSalir.color;
-				color.a = alpha;
+				color.a = 0.3f;
 				ImagenBotonSalir.color = color;
 				this.BotonSalirPulsado = true;
 			}
@@ -70,27 +66,25 @@ public class ManejadorPantallaMenuPrincipal : MonoBehaviour{
 		
 		// Only the first flagged button in this chain acts, so a press on several buttons at once
 		// picks challenge, then controls, then quit.
-		if(Input.touchCount==0 && this.BotonSeleccionarDesafioPulsado==condicion){
+		if(Input.touchCount==0 && this.BotonSeleccionarDesafioPulsado){
 			
 			// PlayOneShot is started right before LoadLevel, so the sound can be cut off when the
 			// scene changes.
 			this.EfectoSonidoBoton.PlayOneShot(EfectoSonidoBoton.clip,1);
 			
-			float alpha = 0.7f;
 			Color color = ImagenBotonSeleccionarDesafio.color;
-			color.a = alpha;
+			color.a = 0.7f;
 			ImagenBotonSeleccionarDesafio.color = color;
 			Application.LoadLevel("MENU_CARS");
 		
-		}else if(Input.touchCount==0 && this.BotonSeleccionarControlesPulsado==condicion){
+		}else if(Input.touchCount==0 && this.BotonSeleccionarControlesPulsado){
 			this.EfectoSonidoBoton.PlayOneShot(EfectoSonidoBoton.clip,1);
-			float alpha = 0.7f;
 			Color color = ImagenBotonSeleccionarControles.color;
-			color.a = alpha;
+			color.a = 0.7f;
 			ImagenBotonSeleccionarControles.color = color;
 			Application.LoadLevel("MENU_CONTROLES");
 		
-		}else if(Input.touchCount==0 && this.BotonSalirPulsado==condicion){
+		}else if(Input.touchCount==0 && this.BotonSalirPulsado){
 			Application.Quit();
 		}
 		
@@ -107,119 +101,96 @@ public class ManejadorPantallaMenuPrincipal : MonoBehaviour{
 		int alto_imagen = Screen.height/10;
 		float posicion_x = Screen.width*0.6f; 
 		
-		float alpha = 0.7f;
 		Color color = ImagenBotonSeleccionarDesafio.color;
-		color.a = alpha;
+		color.a = 0.7f;
 		ImagenBotonSeleccionarDesafio.color = color;
 		
-		alpha = 0.7f;
 		color = ImagenBotonSeleccionarControles.color;
-		color.a = alpha;
+		color.a = 0.7f;
 		ImagenBotonSeleccionarControles.color = color;
 		
-		alpha = 0.7f;
 		color = ImagenBotonSalir.color;
-		color.a = alpha;
+		color.a = 0.7f;
 		ImagenBotonSalir.color = color;
 		
 		// The transform goes to the origin with zero scale so that pixelInset alone sets the
 		// on-screen rect; z 1 keeps the same draw depth for every element.
 		ImagenBotonSeleccionarDesafio.transform.position = Vector3.zero;
-		int ProfundidadImagen = 1;
 		Vector3 position = ImagenBotonSeleccionarDesafio.transform.position;		
-		position.z = ProfundidadImagen;
+		position.z = 1;
 		ImagenBotonSeleccionarDesafio.transform.position = position;		
 		ImagenBotonSeleccionarDesafio.transform.localScale = Vector3.zero;		
-		int AnchoBoton = ancho_imagen;
 		Rect inset = ImagenBotonSeleccionarDesafio.guiTexture.pixelInset;
-		inset.width = AnchoBoton;
+		inset.width = ancho_imagen;
 		ImagenBotonSeleccionarDesafio.guiTexture.pixelInset = inset;		
-		int AltoBoton = alto_imagen;
 		inset = ImagenBotonSeleccionarDesafio.guiTexture.pixelInset;
-		inset.height = AltoBoton;
+		inset.height = alto_imagen;
 		ImagenBotonSeleccionarDesafio.guiTexture.pixelInset = inset;		
-		float PosicionX = posicion_x;
 		inset = ImagenBotonSeleccionarDesafio.guiTexture.pixelInset;
-		inset.x = PosicionX;
+		inset.x = posicion_x;
 		ImagenBotonSeleccionarDesafio.guiTexture.pixelInset = inset;		
 		// Button bottoms sit at 55%, 43% and 31% of the height, 12% apart, which leaves a 2% gap
 		// between 10%-tall buttons.
-		float PosicionY = Screen.height*0.55f;
 		inset = ImagenBotonSeleccionarDesafio.guiTexture.pixelInset;
-		inset.y = PosicionY;
+		inset.y = Screen.height*0.55f;
 		ImagenBotonSeleccionarDesafio.guiTexture.pixelInset = inset;
 		
 		ImagenBotonSeleccionarControles.transform.position = Vector3.zero;
-		int ProfundidadImagen2 = 1;
 		Vector3 position2 = ImagenBotonSeleccionarControles.transform.position;		
-		position2.z = ProfundidadImagen2;
+		position2.z = 1;
 		ImagenBotonSeleccionarControles.transform.position = position2;		
 		ImagenBotonSeleccionarControles.transform.localScale = Vector3.zero;		
-		int AnchoBoton2 = ancho_imagen;
 		inset = ImagenBotonSeleccionarControles.guiTexture.pixelInset;
-		inset.width = AnchoBoton2;
+		inset.width = ancho_imagen;
 		ImagenBotonSeleccionarControles.guiTexture.pixelInset = inset;		
-		int AltoBoton2 = alto_imagen;
 		inset = ImagenBotonSeleccionarControles.guiTexture.pixelInset;
-		inset.height = AltoBoton2;
+		inset.height = alto_imagen;
 		ImagenBotonSeleccionarControles.guiTexture.pixelInset = inset;		
-		float PosicionX2 = posicion_x;
 		inset = ImagenBotonSeleccionarControles.guiTexture.pixelInset;
-		inset.x = PosicionX2;
+		inset.x = posicion_x;
 		ImagenBotonSeleccionarControles.guiTexture.pixelInset = inset;		
-		float PosicionY2 = Screen.height*0.43f;
 		inset = ImagenBotonSeleccionarControles.guiTexture.pixelInset;
-		inset.y = PosicionY2;
+		inset.y = Screen.height*0.43f;
 		ImagenBotonSeleccionarControles.guiTexture.pixelInset = inset;
 		
 		ImagenBotonSalir.transform.position = Vector3.zero;
-		int ProfundidadImagen3 = 1;
 		Vector3 position3 = ImagenBotonSalir.transform.position;		
-		position3.z = ProfundidadImagen3;
+		position3.z = 1;
 		ImagenBotonSalir.transform.position = position3;		
 		ImagenBotonSalir.transform.localScale = Vector3.zero;		
-		int AnchoBoton3 = ancho_imagen;
 		inset = ImagenBotonSalir.guiTexture.pixelInset;
-		inset.width = AnchoBoton3;
+		inset.width = ancho_imagen;
 		ImagenBotonSalir.guiTexture.pixelInset = inset;		
-		int AltoBoton3 = alto_imagen;
 		inset = ImagenBotonSalir.guiTexture.pixelInset;
-		inset.height = AltoBoton3;
+		inset.height = alto_imagen;
 		ImagenBotonSalir.guiTexture.pixelInset = inset;		
-		float PosicionX3 = posicion_x;
 		inset = ImagenBotonSalir.guiTexture.pixelInset;
-		inset.x = PosicionX3;
+		inset.x = posicion_x;
 		ImagenBotonSalir.guiTexture.pixelInset = inset;		
-		float PosicionY3 = Screen.height*0.31f;
 		inset = ImagenBotonSalir.guiTexture.pixelInset;
-		inset.y = PosicionY3;
+		inset.y = Screen.height*0.31f;
 		ImagenBotonSalir.guiTexture.pixelInset = inset;
 		
 		Titulo.transform.position = Vector3.zero;
-		int ProfundidadImagen4 = 1;
 		Vector3 position4 = Titulo.transform.position;		
-		position4.z = ProfundidadImagen4;
+		position4.z = 1;
 		Titulo.transform.position = position4;		
 		Titulo.transform.localScale = Vector3.zero;		
-		int AnchoBoton4 = Screen.width;
 		inset = Titulo.guiTexture.pixelInset;
-		inset.width = AnchoBoton4;
+		inset.width = Screen.width;
 		Titulo.guiTexture.pixelInset = inset;		
 		// Title height is a third of the screen width, not the height, so it keeps a 3:1 aspect on
 		// any screen.
-		int AltoBoton4 = Screen.width/3;
 		inset = Titulo.guiTexture.pixelInset;
-		inset.height = AltoBoton4;
+		inset.height = Screen.width/3;
 		Titulo.guiTexture.pixelInset = inset;		
-		int PosicionX4 = 0;
 		inset = Titulo.guiTexture.pixelInset;
-		inset.x = PosicionX4;
+		inset.x = 0;
 		Titulo.guiTexture.pixelInset = inset;		
 		// Reads the height set just above so the title's top edge lines up with the top of the
 		// screen.
-		float PosicionY4 = Screen.height - Titulo.guiTexture.pixelInset.height;
 		inset = Titulo.guiTexture.pixelInset;
-		inset.y = PosicionY4;
+		inset.y = Screen.height - Titulo.guiTexture.pixelInset.height;
 		Titulo.guiTexture.pixelInset = inset;		
 	}	
 }

@@ -63,16 +63,13 @@ public class ResultadoCarrera : MonoBehaviour {
 
 	public virtual void Update () {
 		
-		bool TouchMainMenu = true;
-		
 		// A touch that begins on the button dims it and arms the press.
 		if (Input.touchCount > 0 ){
 			for (int i = 0; i < Input.touchCount; ++i) {
 				if (Input.GetTouch(i).phase == TouchPhase.Began) {
 					if (ImagenBotonMainMenu.HitTest(Input.GetTouch(i).position)) {
-						float Alpha = 0.3f;
 						Color tempColor = ImagenBotonMainMenu.color;
-						Alpha = tempColor.a = Alpha;
+						tempColor.a = 0.3f;
 						ImagenBotonMainMenu.color = tempColor;
 						
 						BotonMainMenuPulsado = true;
@@ -82,7 +79,7 @@ public class ResultadoCarrera : MonoBehaviour {
 		}
 		
 		// Navigation waits until every finger has lifted, wherever it lifted.
-		if (Input.touchCount == 0 && BotonMainMenuPulsado == TouchMainMenu){
+		if (Input.touchCount == 0 && BotonMainMenuPulsado){
 			EfectoSonidoBoton.PlayOneShot(EfectoSonidoBoton.clip, 1.0f);
 			Application.LoadLevel("ESCENA_INTERMEDIA_INTERSTICIAL");
 		}
@@ -263,9 +260,8 @@ public class ResultadoCarrera : MonoBehaviour {
 		// Zero position and scale make the GUITexture draw from pixelInset in screen pixels. z
 		// only orders GUI layers.
 		ImagenBotonMainMenu.transform.position = Vector3.zero;
-		int GUI_Z_Plane = 1;
 		Vector3 menuPos = ImagenBotonMainMenu.transform.position;
-		menuPos.z = GUI_Z_Plane;
+		menuPos.z = 1;
 		ImagenBotonMainMenu.transform.position = menuPos;
 		ImagenBotonMainMenu.transform.localScale = Vector3.zero;
 		
@@ -281,9 +277,8 @@ public class ResultadoCarrera : MonoBehaviour {
 		ImagenBotonMainMenu.guiTexture.pixelInset = menuInset;
 		
 		Titulo.transform.position = Vector3.zero;
-		GUI_Z_Plane = 1;
 		Vector3 titlePos = Titulo.transform.position;
-		titlePos.z = GUI_Z_Plane;
+		titlePos.z = 1;
 		Titulo.transform.position = titlePos;
 		Titulo.transform.localScale = Vector3.zero;
 		

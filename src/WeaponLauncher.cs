@@ -42,10 +42,6 @@ public class WeaponLauncher : MonoBehaviour
 
 	public Material MaterialOriginalFlash;
 
-	public WeaponLauncher()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		ImagenBotonDISPARO = (GUITexture)GameObject.Find("ControlDISPARO").GetComponent(typeof(GUITexture));
@@ -129,12 +125,12 @@ public class WeaponLauncher : MonoBehaviour
 	{
 		// Flash material is chosen by this object's exact name: "Weapon_2_*" gets laser,
 		// "Weapon_3_*" plasma, anything else the default, so renaming the object changes the look.
-		if (((UnityEngine.Object)gameObject).name == "Weapon_2_Simple" || ((UnityEngine.Object)gameObject).name == "Weapon_2_Doble")
+		if (gameObject.name == "Weapon_2_Simple" || gameObject.name == "Weapon_2_Doble")
 		{
 			Flash.renderer.material = MaterialLaser;
 			Flash_2.renderer.material = MaterialLaser;
 		}
-		else if (((UnityEngine.Object)gameObject).name == "Weapon_3_Simple" || ((UnityEngine.Object)gameObject).name == "Weapon_3_Doble")
+		else if (gameObject.name == "Weapon_3_Simple" || gameObject.name == "Weapon_3_Doble")
 		{
 			Flash.renderer.material = MaterialPlasma;
 			Flash_2.renderer.material = MaterialPlasma;
@@ -153,7 +149,7 @@ public class WeaponLauncher : MonoBehaviour
 		ArrayBullets = new GameObject[8];
 		for (int i = 0; i < ArrayBullets.Length; i++)
 		{
-			ArrayBullets[i] = (GameObject)UnityEngine.Object.Instantiate(PrefabBullet, PuntoDisparo.transform.position, PuntoDisparo.transform.rotation);
+			ArrayBullets[i] = (GameObject)Instantiate(PrefabBullet, PuntoDisparo.transform.position, PuntoDisparo.transform.rotation);
 			ArrayBullets[i].transform.parent = PuntoDisparo.transform;
 			ArrayBullets[i].SetActive(false);
 		}

@@ -81,9 +81,9 @@ public class WeaponLauncher_Torreta : MonoBehaviour
 		// Eight pooled bullets are created once and parented to the muzzle, so firing never
 		// instantiates at runtime.
 		ArrayBullets = new GameObject[8];
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < ArrayBullets.Length; i++)
 		{
-			ArrayBullets[i] = (GameObject)UnityEngine.Object.Instantiate(PrefabBullet, PuntoDisparo.transform.position, PuntoDisparo.transform.rotation);
+			ArrayBullets[i] = (GameObject)Instantiate(PrefabBullet, PuntoDisparo.transform.position, PuntoDisparo.transform.rotation);
 			ArrayBullets[i].transform.parent = PuntoDisparo.transform;
 			ArrayBullets[i].SetActive(false);
 		}
@@ -140,11 +140,9 @@ public class WeaponLauncher_Torreta : MonoBehaviour
 	{
 		// Recoil oscillates around the stored rest X by at most 0.00015 units; it never
 		// accumulates drift because it is recomputed from the rest position.
-		float num = Mathf.Sin(Time.time * SpeedRetroceso) * 0.00015f + PosicionInicialArma.x;
 		Vector3 vector = MeshArmaRetroceso.transform.localPosition;
-		vector.x = num;
-		Vector3 localPosition;
-		MeshArmaRetroceso.transform.localPosition = localPosition = vector;
+		vector.x = Mathf.Sin(Time.time * SpeedRetroceso) * 0.00015f + PosicionInicialArma.x;
+		MeshArmaRetroceso.transform.localPosition = vector;
 	}
 
 	public virtual void ActivarBullet()

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class ZonaDamageTorreta : MonoBehaviour
 {
-	public ZonaDamageTorreta()
-	{
-	}
-
 	/// <summary>
 	/// Any "Player"-tagged collider entering the zone takes 100 damage; it must carry a
 	/// DamageManager or this throws.
