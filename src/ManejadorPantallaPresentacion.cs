@@ -19,7 +19,7 @@ public class ManejadorPantallaPresentacion : MonoBehaviour{
 	
 	
 	public IEnumerator CargarInicioAplicacion (){
-		// Two seconds of real time, scaled by Time.timeScale.
+		// Two seconds of game time, scaled by Time.timeScale.
 		yield return new WaitForSeconds(2);
 		Application.LoadLevel("MENU_PRINCIPAL");
 	}
