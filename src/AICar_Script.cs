@@ -95,7 +95,7 @@ public class AICar_Script : MonoBehaviour
 			FrontLeftWheel.steerAngle = GiroMaximo * inputSteer;
 			FrontRightWheel.steerAngle = GiroMaximo * inputSteer;
 		}
-		else if (rigidbody.velocity.magnitude < 160f && rigidbody.velocity.magnitude >= 100f)
+		else if (rigidbody.velocity.magnitude < 160f)
 		{
 			FrontLeftWheel.steerAngle = 6f * inputSteer;
 			FrontRightWheel.steerAngle = 6f * inputSteer;
